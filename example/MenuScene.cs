@@ -18,7 +18,7 @@ public static class MenuScene {
 	static readonly string[] switched = { "PrewBtn", "NextBtn", "Lock2", "Lock3", "Lock4", "Lock5", "Lock6", "Lock7", "Lock8", "Lock9", "Lock10", "flightunlock1", "flightunlock2", "flightunlock3", "flightunlock4" };
 	static readonly string[] found = { "AirplanesAll", "Camstratposs", "CamMenuposs", "Camsetposs", "Camstoreposs", "Camlvlposs", "Camupgposs" };
 	// Each button's collider stands at screen point (its index, 0).
-	static readonly string[] buttons = { "SettingBtn", "SetHomeBtn", "uHomeBtn", "StoreBtn", "StoHomeBtn", "PlayBtn", "SLHomeBtn", "unlockall", "unlockall2", "SLMoregamesBtn", "uMoregamesBtn", "StoMoreGamesBtn", "SetMoreGamesBtn", "MoreGames", "buyBtn1", "buyBtn2", "buyBtn3", "level1", "level2", "level3", "level4", "level5", "level6", "level7", "level8", "level9", "level10", "PrewBtn", "NextBtn", "uPrewBtn", "uNextBtn", "planeHit1", "planeHit2", "planeHit3", "planeHit4", "planeHit5" };
+	static readonly string[] buttons = { "SettingBtn", "SetHomeBtn", "uHomeBtn", "StoreBtn", "StoHomeBtn", "PlayBtn", "SLHomeBtn", "unlockall", "unlockall2", "SLMoregamesBtn", "uMoregamesBtn", "StoMoreGamesBtn", "SetMoreGamesBtn", "MoreGames", "buyBtn1", "buyBtn2", "buyBtn3", "level1", "level2", "level3", "level4", "level5", "level6", "level7", "level8", "level9", "level10", "PrewBtn", "NextBtn", "uPrewBtn", "uNextBtn", "planeHit1", "planeHit2", "planeHit3", "planeHit4", "planeHit5", "flightunlock1" };
 
 	/// <summary>
 	/// Loads a fresh menu scene, all of it active, and starts MenuPage on it.

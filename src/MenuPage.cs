@@ -624,6 +624,13 @@ public class MenuPage : MonoBehaviour {
 							planenumberactive = true;
 							nextplanes();
 							break;
+						// Aircraft 2's lock overlay starts the share unlock, once per menu load.
+						case "flightunlock1":
+							if(!onTimeclick){
+								onTimeclick = true;
+								StartCoroutine(waitforgplusclicked());
+							}
+							break;
 							
 						
 						
@@ -747,7 +754,7 @@ public class MenuPage : MonoBehaviour {
 	
 		gshardone = true;
 		PlayerPrefs.SetInt(GameEnums.Totalflights, 2);
-		PlayerPrefs.GetString(GameEnums.forgnshare, "true");
+		PlayerPrefs.SetString(GameEnums.forgnshare, "true");
 		iTween.FadeTo(GameObject.Find("flightunlock1").gameObject, iTween.Hash("alpha", 0, "time", 0.6, "delay", 0.01, "easetype", "easeInExpo"));
 	}
 	/// <summary>

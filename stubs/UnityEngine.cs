@@ -2,6 +2,7 @@
 // members that the project calls, keeps one scene of objects in memory, draws nothing and has no
 // clock. The host's part (loading a scene, calling Awake, Start and Update) is played by example/.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -23,6 +24,12 @@ namespace UnityEngine {
 	public class MonoBehaviour : Component {
 		public static void print (object message) {
 			Console.WriteLine(message);
+		}
+
+		// No clock: the routine runs through at once, its waits included.
+		public void StartCoroutine (IEnumerator routine) {
+			while(routine.MoveNext()) {
+			}
 		}
 	}
 

@@ -228,6 +228,20 @@ public class MenuPageTests {
 	}
 
 	[Fact]
+	public void AircraftTwosOverlayUnlocksItByShare () {
+		Load("PlayBtn", "level1", "uNextBtn");
+		Assert.True(Scene("flightunlock1").activeSelf && Shows("flightunlock1"));
+		Click("flightunlock1");
+		Assert.Equal(2, PlayerPrefs.GetInt(GameEnums.Totalflights));
+		Assert.Equal("true", PlayerPrefs.GetString(GameEnums.forgnshare));
+		Assert.False(Shows("flightunlock1"));
+		Click("planeHit2");
+		Assert.Equal("level1", Application.loadedLevelName);
+		Load();
+		Assert.False(Shows("flightunlock1"));
+	}
+
+	[Fact]
 	public void PageButtonsDoNothingWhileTheirPageIsClosed () {
 		Load();
 		string printed = Printed(() => Click("SetHomeBtn", "StoHomeBtn", "SLHomeBtn", "uHomeBtn", "level1", "unlockall", "unlockall2", "SLMoregamesBtn"));
