@@ -14,7 +14,7 @@ public static class MenuScene {
 	// Every object of the menu scene by name, the inactive ones too, which GameObject.Find can't see.
 	public static Dictionary<string, GameObject> objects;
 
-	static readonly string[] pages = { "menupage", "settingpage", "storepage", "selectlevel", "upgrade", "Fog Parent2", "Fog Parent3", "Fog Parent4", "Fog Parent5", "Levels", "flightunlock1", "flightunlock2", "flightunlock3", "flightunlock4" };
+	static readonly string[] faded = { "menupage", "settingpage", "storepage", "selectlevel", "upgrade", "Fog Parent2", "Fog Parent3", "Fog Parent4", "Fog Parent5", "Levels", "flightunlock1", "flightunlock2", "flightunlock3", "flightunlock4" };
 	static readonly string[] switched = { "PrewBtn", "NextBtn", "Lock2", "Lock3", "Lock4", "Lock5", "Lock6", "Lock7", "Lock8", "Lock9", "Lock10", "flightunlock1", "flightunlock2", "flightunlock3", "flightunlock4" };
 	static readonly string[] found = { "AirplanesAll", "Camstratposs", "CamMenuposs", "Camsetposs", "Camstoreposs", "Camlvlposs", "Camupgposs" };
 	// Each button's collider stands at screen point (its index, 0).
@@ -26,7 +26,7 @@ public static class MenuScene {
 	public static MenuPage Load () {
 		Application.LoadLevel(sceneName);
 		objects = new Dictionary<string, GameObject>();
-		foreach(string name in pages.Concat(switched).Concat(found).Concat(buttons).Distinct()) {
+		foreach(string name in faded.Concat(switched).Concat(found).Concat(buttons).Distinct()) {
 			objects[name] = new GameObject(name);
 		}
 		for(int i = 0; i < buttons.Length; i++) {
@@ -66,13 +66,13 @@ public static class MenuScene {
 	}
 
 	/// <summary>
-	/// One line of what shows after a step: camera, pages, strip, switched objects and selection.
+	/// One line of what shows after a step: camera, faded, strip, switched objects and selection.
 	/// </summary>
 	public static string Describe (string step) {
 		Transform camera = menu.cam.transform;
 		return string.Format(CultureInfo.InvariantCulture, "{0}: camera ({1:0.##}, {2:0.##}, {3:0.##}) rotation ({4:0.##}, {5:0.##}, {6:0.##}); shows {7}; strip x {8:0.##}; active {9}; level {10}, aircraft {11}",
 			step, camera.position.x, camera.position.y, camera.position.z, camera.eulerAngles.x, camera.eulerAngles.y, camera.eulerAngles.z,
-			string.Join(", ", pages.Where(name => objects[name].activeSelf && objects[name].alpha > 0)),
+			string.Join(", ", faded.Where(name => objects[name].activeSelf && objects[name].alpha > 0)),
 			objects["Levels"].transform.position.x,
 			string.Join(", ", switched.Where(name => objects[name].activeSelf)),
 			MenuPage.currentLevel, MenuPage.planenumber);
