@@ -66,7 +66,7 @@ public static class MenuScene {
 	}
 
 	/// <summary>
-	/// One line of what shows after a step: camera, faded, strip, switched objects and selection.
+	/// One line of what shows after a step: camera, pages, strip, switched objects and selection.
 	/// </summary>
 	public static string Describe (string step) {
 		Transform camera = menu.cam.transform;
