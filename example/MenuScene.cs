@@ -23,7 +23,7 @@ public static class MenuScene {
 	/// <summary>
 	/// Loads a fresh menu scene, all of it active, and starts MenuPage on it.
 	/// </summary>
-	public static MenuPage Load () {
+	public static void Load () {
 		Application.LoadLevel(sceneName);
 		objects = new Dictionary<string, GameObject>();
 		foreach(string name in faded.Concat(switched).Concat(found).Concat(buttons).Distinct()) {
@@ -48,7 +48,6 @@ public static class MenuScene {
 		menu = new GameObject("MenuPage").AddComponent<MenuPage>();
 		menu.cam = camera.AddComponent<Camera>();
 		menu.gameObject.SendMessage("Start");
-		return menu;
 	}
 
 	/// <summary>
