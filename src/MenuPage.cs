@@ -583,8 +583,8 @@ public class MenuPage : MonoBehaviour {
 							}
 							break;
 						// Hides Prev on reaching page 1 and shows Next again on leaving page 5.
-						// The strip moves by +increase from its current x. NextBtn sets an
-						// absolute x instead.
+						// Like NextBtn, it sets the strip at x = -clickCount * increase, so a
+						// click during the slide still lands on a page.
 						case "PrewBtn":
 							clickCount -- ;
 							print("prewbtn....." + clickCount);
@@ -597,7 +597,7 @@ public class MenuPage : MonoBehaviour {
 							// With Prev hidden at page 1, clickCount stays at 1 or more, so this
 							// move always runs.
 							if(clickCount > 0){
-								iTween.MoveTo(levelsObj, iTween.Hash("x", levelsObj.transform.position.x + increase, "time", 1.5, "easetype", "easeInOutExpo"));
+								iTween.MoveTo(levelsObj, iTween.Hash("x", clickCount * increase * -1, "time", 1.5, "easetype", "easeInOutExpo"));
 							}
 							break;
 						case "NextBtn":
@@ -723,7 +723,7 @@ public class MenuPage : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find("upgrade").gameObject, iTween.Hash("x", UPplane2camposs.x, "time", 1.5, "easetype", "easeOutExpo"));
 		}
 		if(planeClickCount == 3){
-			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 3){
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 5){
 				FlockFun();
 				funlock2.SetActive(true);
 			}else{
@@ -733,7 +733,7 @@ public class MenuPage : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find("upgrade").gameObject, iTween.Hash("x", UPplane3camposs.x, "time", 1.5, "easetype", "easeOutExpo"));
 		}
 		if(planeClickCount == 4){
-			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 5){
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 7){
 				FlockFun();
 				funlock3.SetActive(true);
 			}else{
@@ -783,7 +783,7 @@ public class MenuPage : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find("upgrade").gameObject, iTween.Hash("x", UPplane2camposs.x, "time", 1.5, "easetype", "easeOutExpo"));
 		}
 		if(planeClickCount == 3){
-			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 3){
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 5){
 				// Only aircraft 2's overlay can be showing when arriving from it, so just that one
 				// is cleared here instead of calling FlockFun.
 				funlock1.SetActive(false);
@@ -795,7 +795,7 @@ public class MenuPage : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find("upgrade").gameObject, iTween.Hash("x", UPplane3camposs.x, "time", 1.5, "easetype", "easeOutExpo"));
 		}
 		if(planeClickCount == 4){
-			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 5){
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 7){
 				FlockFun();
 				funlock3.SetActive(true);
 			}else{
@@ -805,7 +805,7 @@ public class MenuPage : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find("upgrade").gameObject, iTween.Hash("x", UPplane4camposs.x, "time", 1.5, "easetype", "easeOutExpo"));
 		}
 		if(planeClickCount == 5){
-			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 8){
+			if(PlayerPrefs.GetInt(GameEnums.TotalUnlockedLevs) < 9){
 				FlockFun();
 				funlock4.SetActive(true);
 			}else{

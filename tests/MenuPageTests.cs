@@ -168,6 +168,20 @@ public class MenuPageTests {
 		Click("uPrewBtn");
 		Assert.True(Scene("flightunlock1").activeSelf);
 		Assert.False(Scene("flightunlock2").activeSelf);
+		// Aircraft 3 to 5 keep their overlay until planeHitN would load them: 5, 7 and 9 levels.
+		foreach(int levels in new[] { 4, 6, 8 }) {
+			PlayerPrefs.SetInt(GameEnums.TotalUnlockedLevs, levels);
+			Load("PlayBtn", "level1", "uNextBtn", "uNextBtn");
+			Assert.Equal(levels < 5, Scene("flightunlock2").activeSelf);
+			Click("uNextBtn");
+			Assert.Equal(levels < 7, Scene("flightunlock3").activeSelf);
+			Click("uNextBtn");
+			Assert.Equal(levels < 9, Scene("flightunlock4").activeSelf);
+			Click("uPrewBtn");
+			Assert.Equal(levels < 7, Scene("flightunlock3").activeSelf);
+			Click("uPrewBtn");
+			Assert.Equal(levels < 5, Scene("flightunlock2").activeSelf);
+		}
 	}
 
 	[Fact]
