@@ -260,8 +260,6 @@ public class MenuPage : MonoBehaviour {
 	/// collider hit. Renaming a button object in the scene silently disconnects it.
 	/// </summary>
 	void Update () {
-		Ray ray__ = cam.ScreenPointToRay(Input.mousePosition);
-		
 		if (Input.GetMouseButtonDown(0)){	
 			// Clicks are ignored while the more-games overlay is up, so they cannot reach buttons
 			// behind it.
