@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Menu scene controller. The bool flags act as the page state: a page's buttons only respond while
@@ -104,7 +103,6 @@ public class MenuPage : MonoBehaviour {
 	bool noadsss;
 	bool unlkallplans;
 	bool unlkplanslvls;
-	static Dictionary<string, int> bk;
 
 	
 	
