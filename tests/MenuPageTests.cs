@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job of the menu scene, run as the example runs it: MenuScene loads the scene and clicks.
+/// What the menu scene does, run as the example runs it: MenuScene loads the scene and clicks.
 /// </summary>
 public class MenuPageTests {
 	public MenuPageTests () {
